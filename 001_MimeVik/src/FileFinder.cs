@@ -203,7 +203,8 @@ namespace MimeVik
 
         private void LoadTree()
         {
-            DirectoryInfo di = new DirectoryInfo("\\");
+            // Device paths start at "\\", the storage root, which is opened under the working directory.
+            DirectoryInfo di = new DirectoryInfo(".\\".Replace('\\', Path.DirectorySeparatorChar));
             // The root node "\\" is the first top-level node, and each root directory is added as
             // its top-level sibling rather than as its child.
             trvDevice.Nodes.Add("\\");
@@ -245,7 +246,7 @@ namespace MimeVik
         {
             // The node's FullPath joins node texts with the tree's separator, so a child of
             // top-level "Windows" becomes "Windows\\Fonts".
-            DirectoryInfo di = new DirectoryInfo(node.FullPath);
+            DirectoryInfo di = new DirectoryInfo((".\\" + node.FullPath).Replace('\\', Path.DirectorySeparatorChar));
             ArrayList dirList = new ArrayList();
 
             try
@@ -321,7 +322,7 @@ namespace MimeVik
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(Path);
+            System.IO.DirectoryInfo di = new System.IO.DirectoryInfo((".\\" + Path).Replace('\\', System.IO.Path.DirectorySeparatorChar));
 
             lstFiles.Items.Clear();
 

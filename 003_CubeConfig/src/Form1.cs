@@ -259,6 +259,7 @@ namespace CubeConfig
 			this.tabControl1.SelectedIndex = 0;
 			this.tabControl1.Size = new System.Drawing.Size(240, 268);
 			this.tabControl1.TabIndex = 0;
+			this.tabControl1.SelectedIndexChanged += new System.EventHandler(this.tabControl1_SelectedIndexChanged);
 			// 
 			// tab6App
 			// 
@@ -1070,12 +1071,12 @@ namespace CubeConfig
 			IconPlayingPathValue = app.IconPlayingPath;
 			IconPlayingPressValue = app.IconPlayingPressPath;
 			
+			this.ddlIconType.SelectedIndex = 0;
 			txtParam.Text = myParam;
 			txt3AppIconPath.Text = IconValue;
 			
 			ddl3AppPath.Text = app.Path;
 			txt3AppName.Text = myName;
-			this.ddlIconType.SelectedIndex = 0;
 		}
 
 		private void Load3App(int AppIndex)
@@ -1089,6 +1090,7 @@ namespace CubeConfig
 			IconPlayingPathValue = app.IconPlayingPath;
 			IconPlayingPressValue = app.IconPlayingPressPath;
 			
+			this.ddlIconType.SelectedIndex = 0;
 			txtParam.Text = myParam;
 			txt3AppIconPath.Text = IconValue;
 			
@@ -1105,7 +1107,6 @@ namespace CubeConfig
 			this.Load3AppPath(app);
 			
 			txt3AppName.Text = myName;
-			this.ddlIconType.SelectedIndex = 0;
 		}
 
 		private void btnShortCut3_Click(object sender, System.EventArgs e)

@@ -33,7 +33,7 @@ namespace TouchNav
 		/// Subclasses windows so their input messages reach windowSubclass_MessageReceived before
 		/// the target control handles them.
 		/// </summary>
-		private CFTools.WindowSubclass windowSubclass = new CFTools.WindowSubclass();
+		private CFTools.Subclasser windowSubclass = new CFTools.Subclasser();
 		private Point previousPoint = Point.Empty;
 		private bool isExplicitSelect = false;
 		private bool isStartup = true;
@@ -56,7 +56,7 @@ namespace TouchNav
 		{
 			InitializeComponent();
 
-			windowSubclass.MessageReceived += new CFTools.MessageEventHandler(windowSubclass_MessageReceived);
+			windowSubclass.Message += new CFTools.MessageEventHandler(windowSubclass_MessageReceived);
 
 			scrollingTimer = new Timer();
 			scrollingTimer.Interval = SCROLLING_INTERVAL;
@@ -128,7 +128,7 @@ namespace TouchNav
 		private void MainForm_Load(object sender, EventArgs e)
 		{
 
-			windowSubclass.Start(IntPtr.Zero);
+			windowSubclass.AddWindow(IntPtr.Zero);
 
 		}
 
@@ -259,6 +259,7 @@ namespace TouchNav
 						// Speed in pixels per second, rounded up; a 120 pixel drag in 0.4 s gives
 						// 300.
 						this.scrollingSpeed = (int)Math.Ceiling(distance / time);
+						this.scrollingTimer.Enabled = true;
 
 						ResetFlags();
 					}
