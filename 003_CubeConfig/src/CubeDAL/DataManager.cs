@@ -11,7 +11,7 @@ namespace CubeDAL
 	/// </summary>
 	public class DataManager
 	{
-		private string FileName = Path.Combine(Path.GetDirectoryName(typeof(DataManager).Assembly.Location), "CubeSettings.xml");
+		private string FileName = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CubeSettings.xml");
 
 		public DataManager(string Key)
 		{
