@@ -141,6 +141,10 @@ namespace Tests
 			Assert.Equal(new[] { @"\Windows\MH_02.brn", @"\Windows\MH_01_HL.brn", @"\Windows\MH_2_02.brn", @"\Windows\MH_2_02_HL.brn" },
 				new[] { app.IconPath, app.IconPressPath, app.IconPlayingPath, app.IconPlayingPressPath });
 			Assert.Equal("Sprint TV", dm.GetApp3(1).Name);
+
+			F<ComboBox>(form, "ddl3AppPath").SelectedItem = "Calendar";
+			Save(form);
+			Assert.Equal(@"\Windows\Start Menu\Programs\Calendar.lnk", dm.GetApp3(1).Path);
 		}
 
 		[Fact]
@@ -181,9 +185,12 @@ namespace Tests
 			F<TabControl>(form, "tabControl1").SelectedIndex = 1;
 			Call(form, "picApp3_Click");
 			F<TextBox>(form, "txt3AppName").Text = "Mine";
+			F<ComboBox>(form, "ddlIconType").SelectedIndex = 2;
 			Answer(() => Call(form, "mnuReset_Click"), "Yes");
 			Assert.Equal("On Demand", Text(form, "txt3AppName"));
 			Assert.Equal(@"\Windows\MH_03.brn", Text(form, "txt3AppIconPath"));
+			F<ComboBox>(form, "ddlIconType").SelectedIndex = 2;
+			Assert.Equal(@"\Windows\MH_2_03.brn", Text(form, "txt3AppIconPath"));
 		}
 
 		[Fact]
@@ -196,10 +203,13 @@ namespace Tests
 			Assert.Equal(new[] { "AL_01.brn", "AL_01_HL.brn", "AL_02.brn", "AL_02_HL.brn", "MH_01.brn", "MH_01_HL.brn" }, listed);
 
 			TreeNode[] scanned = F<TreeNode[]>(form, "DeviceNodes");
+			scanned[2].Tag = scanned;
 			ComboBox path = F<ComboBox>(form, "ddl6AppPath");
 			Answer(() => path.SelectedIndex = path.Items.IndexOf("Browse..."), "OK", d =>
 			{
-				Assert.Same(scanned[2], d.Controls[0].Controls.OfType<TreeView>().Single().Nodes[2]);
+				TreeNode windows = d.Controls[0].Controls.OfType<TreeView>().Single().Nodes[2];
+				Assert.Same(scanned, windows.Tag);
+				Assert.NotSame(scanned[2], windows);
 				listed = Pick(d, @"Windows\Start Menu\Programs\Games", "Solitaire.lnk");
 			});
 			Assert.Equal(@"\Windows\Start Menu\Programs\Games\Solitaire.lnk", path.Text);

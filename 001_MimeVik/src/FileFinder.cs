@@ -174,7 +174,9 @@ namespace MimeVik
         {
             Cursor.Current = Cursors.WaitCursor;
             
-            trvDevice.Nodes.AddRange(DeviceNodes);
+            // Saved nodes still belong to the tree that built them, so this tree takes copies.
+            foreach (TreeNode node in DeviceNodes)
+                trvDevice.Nodes.Add((TreeNode)node.Clone());
             trvDevice.SelectedNode = trvDevice.Nodes[0];
             trvDevice.CollapseAll();
 
@@ -190,7 +192,8 @@ namespace MimeVik
             this.Filter = Filter;
             Cursor.Current = Cursors.WaitCursor;
 
-            trvDevice.Nodes.AddRange(DeviceNodes);
+            foreach (TreeNode node in DeviceNodes)
+                trvDevice.Nodes.Add((TreeNode)node.Clone());
             trvDevice.SelectedNode = trvDevice.Nodes[0];
             trvDevice.CollapseAll();
 

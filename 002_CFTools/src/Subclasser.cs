@@ -3,7 +3,8 @@
  * event for each. AddWindow passes a target handle, the hidden window's handle and one callback
  * delegate to the native Subclass routine, and records the handle. The inner WndProc builds a
  * SubclassMessage, hands it by reference to Message listeners and returns the Result they set.
- * RemoveWindow, Clear, Dispose and the finalizer call Unsubclass for recorded handles.
+ * RemoveWindow, Clear, Dispose and the finalizer call Unsubclass for recorded handles; Dispose and
+ * the finalizer also destroy the hidden window.
  */
 using System;
 using System.Collections.Generic;
@@ -162,6 +163,7 @@ namespace CFTools
 		public void Dispose()
 		{
 			Clear();
+			messageWindow.Dispose();
 		}
 		~Subclasser()
 		{

@@ -904,6 +904,7 @@ namespace CubeConfig
 			}
 			frm.Closing +=new CancelEventHandler(theform_Closing);
 			frm.ShowDialog();
+			frm.Dispose();
 
 			if (_Filename != "")
 				Filename = _Filename;
@@ -926,6 +927,7 @@ namespace CubeConfig
 			}
 			frm.Closing +=new CancelEventHandler(theform_Closing);
 			frm.ShowDialog();
+			frm.Dispose();
 
 			if (_Filename != "")
 				Filename = _Filename;
@@ -1590,6 +1592,9 @@ namespace CubeConfig
 					AppIndex = App3Index + 1;
 					AppName = this.txt3AppName.Text == string.Empty ? " " : this.txt3AppName.Text;
 					AppPath = this.ddl3AppPath.Text == string.Empty ? " " : this.ddl3AppPath.Text;
+					foreach (InstalledApplication s in this.arrApps)
+						if (s.Name == AppPath)
+							AppPath = s.Link;
 					AppParam = this.txtParam.Text == string.Empty ? " " : this.txtParam.Text;
 					AppIcon = this.IconValue == string.Empty ? " " : this.IconValue;
 					AppPressIcon = this.IconPressValue == string.Empty ? " " : this.IconPressValue;

@@ -1,7 +1,7 @@
 /*
  * Stand-in for the phone's Microsoft.WindowsCE.Forms: the MessageWindow and Message that CFTools'
- * Subclasser uses. The message window is a hidden NativeWindow, made when Hwnd is first read; each
- * message it gets is handed to WndProc, and the Result set there is handed back.
+ * Subclasser uses. The message window is a hidden Control, made when Hwnd is first read; each
+ * message it gets is handed to WndProc, and the Result set there is handed back. Dispose destroys it.
  */
 using System;
 using System.Windows.Forms;
@@ -28,23 +28,19 @@ namespace Microsoft.WindowsCE.Forms
 
 		public IntPtr Hwnd
 		{
-			get
-			{
-				if (window.Handle == IntPtr.Zero)
-				{
-					CreateParams cp = new CreateParams();
-					cp.Caption = string.Empty;
-					window.CreateHandle(cp);
-				}
-				return window.Handle;
-			}
+			get { return window.Handle; }
+		}
+
+		public void Dispose()
+		{
+			window.Dispose();
 		}
 
 		protected virtual void WndProc(ref Message m)
 		{
 		}
 
-		private class HiddenWindow : NativeWindow
+		private class HiddenWindow : Control
 		{
 			private MessageWindow owner;
 
