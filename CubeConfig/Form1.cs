@@ -1065,35 +1065,29 @@ namespace CubeConfig
 		}
 		private void Fill3App(App3 app)
 		{
-			string myName = app.Name;
-			string myPath = app.Path;
-			string myParam = app.Param;
 			IconValue = app.IconPath;	
 			IconPressValue = app.IconPressPath;
 			IconPlayingPathValue = app.IconPlayingPath;
 			IconPlayingPressValue = app.IconPlayingPressPath;
 			
 			this.ddlIconType.SelectedIndex = 0;
-			txtParam.Text = myParam;
+			txtParam.Text = app.Param;
 			txt3AppIconPath.Text = IconValue;
 			
 			ddl3AppPath.Text = app.Path;
-			txt3AppName.Text = myName;
+			txt3AppName.Text = app.Name;
 		}
 
 		private void Load3App(int AppIndex)
 		{
 			App3 app = this.dm.GetApp3(AppIndex);
-			string myName = app.Name;
-			string myPath = app.Path;
-			string myParam = app.Param;
 			IconValue = app.IconPath;	
 			IconPressValue = app.IconPressPath;
 			IconPlayingPathValue = app.IconPlayingPath;
 			IconPlayingPressValue = app.IconPlayingPressPath;
 			
 			this.ddlIconType.SelectedIndex = 0;
-			txtParam.Text = myParam;
+			txtParam.Text = app.Param;
 			txt3AppIconPath.Text = IconValue;
 			
 			DeviceStorage ds = new DeviceStorage("00000000");
@@ -1108,7 +1102,7 @@ namespace CubeConfig
 			
 			this.Load3AppPath(app);
 			
-			txt3AppName.Text = myName;
+			txt3AppName.Text = app.Name;
 		}
 
 		private void btnShortCut3_Click(object sender, System.EventArgs e)
@@ -1292,7 +1286,7 @@ namespace CubeConfig
 
 		private void mnuReset_Click(object sender, System.EventArgs e)
 		{
-			bool flag = false;
+			bool canReset = false;
 			switch (tabControl1.SelectedIndex)
 			{
 				case 0:
@@ -1302,17 +1296,17 @@ namespace CubeConfig
 					}
 					else
 					{
-						flag = true;
+						canReset = true;
 					}
 					break;
 				case 1:
-					flag = true;
+					canReset = true;
 					break;
 				case 2:
 					MessageBox.Show("Sorry, default options are not available for animations.");
 					break;
 			}
-			if (flag == false) {return;}
+			if (canReset == false) {return;}
 			
 			if(DialogResult.Yes == MessageBox.Show("Are you sure you want to reset this application to the default setting?", "Confirm?", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1))
 			{
