@@ -128,8 +128,7 @@ namespace CFTools
 		// Subclass Windows Proc Callback
 		protected IntPtr SubclassMsgWndProc(IntPtr hWnd, uint msg, IntPtr wParam, IntPtr lParam)
 		{
-			lParam = (IntPtr)143;
-			return (IntPtr)0;
+			return IntPtr.Zero;
 		}
 
 		// Remove window from listeing

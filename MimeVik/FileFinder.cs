@@ -297,7 +297,7 @@ namespace MimeVik
 
                 // Orders by the directory Name with string.CompareTo, which compares by the
                 // current culture.
-                return dix.Name.ToString().CompareTo(diy.Name.ToString());
+                return dix.Name.CompareTo(diy.Name);
             }
             #endregion
         }
@@ -371,7 +371,7 @@ namespace MimeVik
                 if (fix == null && fiy == null)
                     return 0;
 
-                return fix.Name.ToString().CompareTo(fiy.Name.ToString());
+                return fix.Name.CompareTo(fiy.Name);
             }
             #endregion
         }

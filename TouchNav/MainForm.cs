@@ -79,7 +79,7 @@ namespace TouchNav
 				this.scrollInfo.nPos += 5;
 
 
-				WinAPI.ScrollReturn scrollret = (WinAPI.ScrollReturn)WinAPI.ScrollWindowEx(hwnd, 0, -5, (IntPtr)0, (IntPtr)0, (IntPtr)0,
+				WinAPI.ScrollWindowEx(hwnd, 0, -5, IntPtr.Zero, IntPtr.Zero, IntPtr.Zero,
 						 out rect, 6u);
 
 				WinAPI.SetScrollPos(this.activeHandle, WinAPI.SB_VERT, this.scrollInfo.nPos, true);

@@ -21,14 +21,6 @@ namespace CFTools.Win32
 		public const int SB_VERT = 1;
 		public const uint SIF_ALL = 0x17;
 
-		public enum ScrollReturn
-		{
-			ERROR = 0,
-			NULLREGION = 1,
-			SIMPLEREGION = 2,
-			COMPLEXREGION = 3
-		}
-
 		[StructLayout(LayoutKind.Sequential)]
 		public struct SCROLLINFO
 		{
